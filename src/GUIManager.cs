@@ -179,7 +179,7 @@ public class GUIManager : MonoBehaviour
 
 	public void OnShare()
 	{
-
+		Application.OpenURL("https://play.google.com/store/apps/details?id=" + Application.identifier);
 	}
 	public void Onjeepgame()
 	{
