@@ -65,6 +65,7 @@ public static class Scenes
 
 	/// <summary>
 	/// The canvas is a prefab: its objects stay out of the scene until the spawner copies them.
+	/// The panels (the ...Obj fields and Splash) start hidden; GUIManager shows the one it wants.
 	/// </summary>
 	static void Spawner()
 	{

@@ -59,12 +59,14 @@ public class GameTests
 	[Fact]
 	public void CanvasIsMadeOnceAndKept()
 	{
+		var canvas = Find("Canvas");
 		Do("click Canvas LevelOne", "frames 1");
 		Assert.Equal(2, Application.loadedLevel);
 		Do("click Canvas OnMenu", "frames 1");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.Single(Engine.objects, go => go.GetComponent<GameManager>() != null);
 		Assert.Single(Engine.objects, go => go.GetComponent<GUIManager>() != null);
+		Assert.Same(canvas, Find("Canvas"));
 		Assert.True(Gui.mainMenuObj.activeSelf);
 	}
 
