@@ -106,9 +106,9 @@ public class Movementpoints : MonoBehaviour {
 		}
 
 
-		// Arrival means being within 1 unit on both x and z; y is ignored. Every check runs each
-		// frame in order, so when two boxes overlap the later waypoint decides the next target.
-		if(transform.position.x <= pointa.transform.position.x +1 &&transform.position.x >= pointa.transform.position.x-1 ){
+		// Arrival means being within 1 unit on both x and z of the current target; y is ignored.
+		// The checks run in order, so when the next box overlaps it the target moves past it too.
+		if(pA && transform.position.x <= pointa.transform.position.x +1 &&transform.position.x >= pointa.transform.position.x-1 ){
 			if(transform.position.z <= pointa.transform.position.z +1 &&transform.position.z >= pointa.transform.position.z-1 ){
 				pB = true;
 					pA =false;
@@ -121,7 +121,7 @@ public class Movementpoints : MonoBehaviour {
 
 			}
 		}
-		if(transform.position.x <= pointb.transform.position.x +1 && transform.position.x >= pointb.transform.position.x -1){
+		if(pB && transform.position.x <= pointb.transform.position.x +1 && transform.position.x >= pointb.transform.position.x -1){
 			if(transform.position.z <= pointb.transform.position.z +1 && transform.position.z >= pointb.transform.position.z -1){
 
 				pB=false;
@@ -134,7 +134,7 @@ public class Movementpoints : MonoBehaviour {
 				pH = false;
 			}
 		}
-		if(transform.position.x <= pointc.transform.position.x +1 && transform.position.x >= pointc.transform.position.x -1){
+		if(pC && transform.position.x <= pointc.transform.position.x +1 && transform.position.x >= pointc.transform.position.x -1){
 			if(transform.position.z <= pointc.transform.position.z +1 && transform.position.z >= pointc.transform.position.z -1){
 
 				pB=false;
@@ -147,7 +147,7 @@ public class Movementpoints : MonoBehaviour {
 				pH = false;
 			}
 		}
-		if(transform.position.x <= pointd.transform.position.x +1 && transform.position.x >= pointd.transform.position.x -1){
+		if(pD && transform.position.x <= pointd.transform.position.x +1 && transform.position.x >= pointd.transform.position.x -1){
 			if(transform.position.z <= pointd.transform.position.z +1 && transform.position.z >= pointd.transform.position.z -1){
 
 				pB=false;
@@ -160,7 +160,7 @@ public class Movementpoints : MonoBehaviour {
 				pH = false;
 			}
 		}
-		if(transform.position.x <= pointe.transform.position.x +1 && transform.position.x >= pointe.transform.position.x -1){
+		if(pE && transform.position.x <= pointe.transform.position.x +1 && transform.position.x >= pointe.transform.position.x -1){
 			if(transform.position.z <= pointe.transform.position.z +1 && transform.position.z >= pointe.transform.position.z -1){
 
 				pB=false;
@@ -173,7 +173,7 @@ public class Movementpoints : MonoBehaviour {
 				pH = false;
 			}
 		}
-		if(transform.position.x <= pointf.transform.position.x +1 && transform.position.x >= pointf.transform.position.x -1){
+		if(pF && transform.position.x <= pointf.transform.position.x +1 && transform.position.x >= pointf.transform.position.x -1){
 			if(transform.position.z <= pointf.transform.position.z +1 && transform.position.z >= pointf.transform.position.z -1){
 
 				pB=false;
@@ -186,7 +186,7 @@ public class Movementpoints : MonoBehaviour {
 				pH = false;
 			}
 		}
-		if(transform.position.x <= pointg.transform.position.x +1 && transform.position.x >= pointg.transform.position.x -1){
+		if(pG && transform.position.x <= pointg.transform.position.x +1 && transform.position.x >= pointg.transform.position.x -1){
 			if(transform.position.z <= pointg.transform.position.z +1 && transform.position.z >= pointg.transform.position.z -1){
 
 				pB=false;
@@ -200,7 +200,7 @@ public class Movementpoints : MonoBehaviour {
 			}
 		}
 		// Reaching pointh sends the animal back to pointa, which closes the loop.
-		if(transform.position.x <= pointh.transform.position.x +1 && transform.position.x >= pointh.transform.position.x -1){
+		if(pH && transform.position.x <= pointh.transform.position.x +1 && transform.position.x >= pointh.transform.position.x -1){
 			if(transform.position.z <= pointh.transform.position.z +1 && transform.position.z >= pointh.transform.position.z -1){
 
 				pB=false;

@@ -127,9 +127,9 @@ public class deermovementpoints : MonoBehaviour
 
         }
 
-        // Arrival test for each point is a 2 by 2 square in x and z; height is ignored, so a point
-        // above or below the path still counts.
-        if (transform.position.x <= pointa.transform.position.x + 1)
+        // Arrival test for each point is a 2 by 2 square in x and z, and counts only while that
+        // point is the target; height is ignored, so a point above or below the path still counts.
+        if (pA == true && transform.position.x <= pointa.transform.position.x + 1)
         {
             if (transform.position.x >= pointa.transform.position.x - 1)
             {
@@ -153,9 +153,9 @@ public class deermovementpoints : MonoBehaviour
 
             }
         }
-        // These checks run in order in the same frame, so if two points lie within one unit of
-        // each other the later check overrides the earlier one.
-        if (transform.position.x <= pointb.transform.position.x + 1)
+        // These checks run in order in the same frame, so if the next point lies within one unit
+        // of the one just reached, the target moves past it too.
+        if (pB == true && transform.position.x <= pointb.transform.position.x + 1)
         {
             if (transform.position.x >= pointb.transform.position.x - 1)
             {
@@ -177,7 +177,7 @@ public class deermovementpoints : MonoBehaviour
 
             }
         }
-        if (transform.position.x <= pointc.transform.position.x + 1)
+        if (pC == true && transform.position.x <= pointc.transform.position.x + 1)
         {
             if (transform.position.x >= pointc.transform.position.x - 1)
             {
@@ -199,7 +199,7 @@ public class deermovementpoints : MonoBehaviour
 
             }
         }
-        if (transform.position.x <= pointd.transform.position.x + 1)
+        if (pD == true && transform.position.x <= pointd.transform.position.x + 1)
         {
             if (transform.position.x >= pointd.transform.position.x - 1)
             {
@@ -221,7 +221,7 @@ public class deermovementpoints : MonoBehaviour
 
             }
         }
-        if (transform.position.x <= pointe.transform.position.x + 1)
+        if (pE == true && transform.position.x <= pointe.transform.position.x + 1)
         {
             if (transform.position.x >= pointe.transform.position.x - 1)
             {
@@ -243,7 +243,7 @@ public class deermovementpoints : MonoBehaviour
 
             }
         }
-        if (transform.position.x <= pointf.transform.position.x + 1)
+        if (pF == true && transform.position.x <= pointf.transform.position.x + 1)
         {
             if (transform.position.x >= pointf.transform.position.x - 1)
             {
@@ -265,7 +265,7 @@ public class deermovementpoints : MonoBehaviour
 
             }
         }
-        if (transform.position.x <= pointg.transform.position.x + 1)
+        if (pG == true && transform.position.x <= pointg.transform.position.x + 1)
         {
             if (transform.position.x >= pointg.transform.position.x - 1)
             {
@@ -289,7 +289,7 @@ public class deermovementpoints : MonoBehaviour
             }
         }
         // Reaching pointh sets pA again, closing the loop.
-        if (transform.position.x <= pointh.transform.position.x + 1)
+        if (pH == true && transform.position.x <= pointh.transform.position.x + 1)
         {
             if (transform.position.x >= pointh.transform.position.x - 1)
             {
@@ -335,8 +335,8 @@ public class deermovementpoints : MonoBehaviour
         pF = false;
         pG = false;
         pH = false;
-        // movement true blocks every move branch, even though the arrival checks below still run
-        // and could set a flag again when the deer stands on a point.
+        // movement true blocks every move branch, and with no flag set no arrival check fires
+        // again.
         movement = true;
         // Disabling the BoxCollider stops further hits; this call requires a BoxCollider on the
         // same object.

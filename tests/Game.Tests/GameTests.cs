@@ -199,7 +199,20 @@ public class GameTests
 			Assert.True(walkers[i].pB && !walkers[i].pA);
 			animals[i].position = walkers[i].pointh.transform.position;
 		}
+		// A waypoint passed on the way is not the target: the target stays b.
 		Do("frames 1");
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.True(walkers[i].pB && !walkers[i].pA);
+		}
+		foreach (var letter in "bcdefgh")
+		{
+			for (int i = 0; i < 2; i++)
+			{
+				animals[i].position = ((GameObject)walkers[i].GetType().GetField("point" + letter).GetValue(walkers[i])).transform.position;
+			}
+			Do("frames 1");
+		}
 		for (int i = 0; i < 2; i++)
 		{
 			Assert.True(walkers[i].pA && !walkers[i].pH);
