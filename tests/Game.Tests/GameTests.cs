@@ -209,7 +209,7 @@ public class GameTests
 		{
 			for (int i = 0; i < 2; i++)
 			{
-				animals[i].position = ((GameObject)walkers[i].GetType().GetField("point" + letter).GetValue(walkers[i])).transform.position;
+				animals[i].position = Find(animals[i].name + "-" + letter).transform.position;
 			}
 			Do("frames 1");
 		}
