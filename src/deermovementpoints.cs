@@ -49,10 +49,9 @@ public class deermovementpoints : MonoBehaviour
         // the earliest letter wins.
         if (pA == true && movement == false)
         {
-            Vector3 targetDir = pointa.transform.position;
             // LookRotation needs a nonzero direction; if the deer sits exactly on the target this
             // vector is zero.
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointa.transform.position - transform.position, Vector3.up);
             // Slerp with Time.deltaTime * 2f turns a fraction of the remaining angle each frame;
             // at 60 fps that is about 0.033, so the turn eases in rather than snapping. The smooth
             // field is not read here.
@@ -65,8 +64,7 @@ public class deermovementpoints : MonoBehaviour
         else if (pB == true && movement == false)
         {
 
-            Vector3 targetDir = pointb.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointb.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointb.transform.position, Time.deltaTime * speed);
 
@@ -74,8 +72,7 @@ public class deermovementpoints : MonoBehaviour
         else if (pC == true && movement == false)
         {
 
-            Vector3 targetDir = pointc.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointc.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointc.transform.position, Time.deltaTime * speed);
 
@@ -84,8 +81,7 @@ public class deermovementpoints : MonoBehaviour
         else if (pD == true && movement == false)
         {
 
-            Vector3 targetDir = pointd.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointd.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointd.transform.position, Time.deltaTime * speed);
 
@@ -93,8 +89,7 @@ public class deermovementpoints : MonoBehaviour
         else if (pE == true && movement == false)
         {
 
-            Vector3 targetDir = pointe.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointe.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointe.transform.position, Time.deltaTime * speed);
 
@@ -102,8 +97,7 @@ public class deermovementpoints : MonoBehaviour
         else if (pF == true && movement == false)
         {
 
-            Vector3 targetDir = pointf.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointf.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointf.transform.position, Time.deltaTime * speed);
 
@@ -111,8 +105,7 @@ public class deermovementpoints : MonoBehaviour
         else if (pG == true && movement == false)
         {
 
-            Vector3 targetDir = pointg.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointg.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointg.transform.position, Time.deltaTime * speed);
 
@@ -120,8 +113,7 @@ public class deermovementpoints : MonoBehaviour
         else if (pH == true && movement == false)
         {
 
-            Vector3 targetDir = pointh.transform.position;
-            Quaternion targetRotation = Quaternion.LookRotation(targetDir - transform.position, Vector3.up);
+            Quaternion targetRotation = Quaternion.LookRotation(pointh.transform.position - transform.position, Vector3.up);
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * 2f);
             transform.position = Vector3.MoveTowards(transform.position, pointh.transform.position, Time.deltaTime * speed);
 
