@@ -623,7 +623,7 @@ public class GUIManager : MonoBehaviour
 			timermain -= Time.deltaTime;
 		}
 		timermaintext.text = string.Format("{00:00}", timermain);
-		targettext.text = string.Empty + target.ToString();
+		targettext.text = target.ToString();
 		timermaintext.text = GetTimeString((int)timermain);
 		// Runs every frame in these states. It keeps the player objects and the driving controls
 		// off on the end and quit screens.
